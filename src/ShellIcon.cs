@@ -74,7 +74,7 @@ sealed class ShellIcon {
         SHFILEINFO info = new SHFILEINFO();
         // Windows ディレクトリのフォルダアイコンを取得する
 
-        string path = Path.GetDirectoryName(Environment.GetFolderPath(Environment.SpecialFolder.System)) + "\\";
+        string path = Environment.GetFolderPath(Environment.SpecialFolder.Windows) + "\\";
         SHGetFileInfo(path, 0, out info, (uint)Marshal.SizeOf(info), SHGFI_ICON);
         // The icon is cloned because FromHandle does not own the handle, and the next line
         // destroys it.
