@@ -73,27 +73,31 @@ namespace MyExplorer.Tests {
         }
 
         [Fact]
-        public void DoubleClickOpensFolderAndTreeFollowsFromRoot() {
-            string top = Path.GetPathRoot(dir);
-            using(Form1 f = new Form1(top)) {
-                f.Show();
-                ListView list = Field<ListView>(f, "listView1");
-                MethodInfo doubleClick = typeof(Form1).GetMethod("listView1_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
-                Action<string> open = name => {
-                    list.SelectedItems.Clear();
-                    list.Items[name.ToLower()].Selected = true;
-                    doubleClick.Invoke(f, new object[] { list, EventArgs.Empty });
-                };
-                foreach(string name in dir.Substring(top.Length).Split(Path.DirectorySeparatorChar)) {
-                    open(name);
+        public void DoubleClickOpensFolderAndTreeFollows() {
+            // Started at the root, at dir itself, and at dir given relative to the current folder.
+            Directory.SetCurrentDirectory(Path.GetTempPath());
+            foreach(string start in new[] { Path.GetPathRoot(dir), dir, Path.GetFileName(dir) }) {
+                using(Form1 f = new Form1(start)) {
+                    f.Show();
+                    ListView list = Field<ListView>(f, "listView1");
+                    MethodInfo doubleClick = typeof(Form1).GetMethod("listView1_DoubleClick", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Action<string> open = name => {
+                        list.SelectedItems.Clear();
+                        list.Items[name.ToLower()].Selected = true;
+                        doubleClick.Invoke(f, new object[] { list, EventArgs.Empty });
+                    };
+                    foreach(string name in dir.Substring(Path.GetFullPath(start).Length).Split(
+                            new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries)) {
+                        open(name);
+                    }
+                    open("note.txt");
+                    Assert.Equal(dir, Path.GetFullPath(Field<string>(f, "pwd")));
+                    open("Alpha");
+                    Assert.Equal(new[] { "Inner" }, Names(f));
+                    TreeNode selected = Field<TreeView>(f, "treeView1").SelectedNode;
+                    Assert.Equal(Path.Combine(dir, "Alpha"), Path.GetFullPath((string)selected.Tag));
+                    Assert.True(selected.Parent.IsExpanded);
                 }
-                open("note.txt");
-                Assert.Equal("Explorer Test [" + dir + "]", f.Text);
-                open("Alpha");
-                Assert.Equal(new[] { "Inner" }, Names(f));
-                TreeNode selected = Field<TreeView>(f, "treeView1").SelectedNode;
-                Assert.Equal(Path.Combine(dir, "Alpha"), selected.Tag);
-                Assert.True(selected.Parent.IsExpanded);
             }
         }
 

@@ -22,8 +22,8 @@ namespace MyExplorer {
 
             TreeNode tn = new TreeNode(pwd, ShellIcon.getIndexFolder(), ShellIcon.getIndexFolderOpen());
             tn.Tag = pwd;
-            // The root's key is the path unchanged. Child keys below are lowercased names, which
-            // is what setPwd searches for.
+            // The root's key is the path unchanged, which setPwd builds up from the path's parts.
+            // Child keys below are lowercased names, which is what setPwd searches for.
             tn.Name = pwd;
             treeView1.Nodes.Add(tn);
             // Only one level is added here. treeView1_BeforeExpand fills the level beneath each
@@ -41,7 +41,8 @@ namespace MyExplorer {
         /// <summary>
         /// Splits a path into its root and folder names, outermost first. Example:
         /// "C:\\Windows\\System32" gives { "C:\\", "Windows", "System32" }. The root stays whole
-        /// because Path.GetDirectoryName returns null for it.
+        /// because Path.GetDirectoryName returns null for it, or "" for the first name of a
+        /// relative path.
         /// </summary>
         private static string[] splitDir(string path) {
             List<string> res = new List<string>();
@@ -49,7 +50,7 @@ namespace MyExplorer {
             while(!f) {
                 string d = Path.GetDirectoryName(path);
                 string b = Path.GetFileName(path);
-                if(d == null) {
+                if(string.IsNullOrEmpty(d)) {
                     b = path;
                     f = true;
                 }
@@ -97,19 +98,19 @@ namespace MyExplorer {
                 string name2 = "";
                 TreeNode selected = null;
                 TreeNode par = null;
-                // Walks down from the root, matching one lowercased name per level. Each match is
-                // expanded so its next level exists. It stops at the first name not found and
-                // selects the deepest match.
+                // Skips leading parts until they make up the root's key, then walks down, matching
+                // one lowercased name per level. Each match is expanded so its next level exists.
+                // It stops at the first name not found and selects the deepest match.
                 foreach(string o in list)
                 {
-                    name2 += o;
+                    name2 = Path.Combine(name2, o);
                     Printf.std.dprintf("Directory: %s : %s", name2, o);
                     if(par == null)
                     {
-                        TreeNode[] tn = treeView1.Nodes.Find(o.ToLower(), false);
+                        TreeNode[] tn = treeView1.Nodes.Find(name2, false);
                         if(tn.Length <= 0)
                         {
-                            break;
+                            continue;
                         }
                         selected = tn[0];
                     }
