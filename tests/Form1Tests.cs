@@ -69,6 +69,11 @@ namespace MyExplorer.Tests {
                 tree.SelectedNode = tree.Nodes[0].Nodes["alpha"];
                 Assert.Equal(new[] { "Inner" }, Names(f));
                 Assert.Equal("1個のファイル", Field<StatusBar>(f, "statusBar1").Text);
+                // A folder that cannot be read leaves the previous one shown.
+                Directory.Delete(Path.Combine(dir, "beta"));
+                tree.SelectedNode = tree.Nodes[0].Nodes["beta"];
+                Assert.Equal(new[] { "Inner" }, Names(f));
+                Assert.Equal("Explorer Test [" + Path.Combine(dir, "Alpha") + "]", f.Text);
             }
         }
 

@@ -87,9 +87,18 @@ namespace MyExplorer {
         }
         // カレントディレクトリ作業後の処理
         private void setPwd(string d, bool update_tree) {
+            string old = pwd;
             pwd = d;
+            try {
+                updateList();
+            } catch(Exception) {
+                // A folder that cannot be read leaves the previous one shown. At start there is
+                // none, so the failure reaches the constructor.
+                pwd = old;
+                if(old == null) throw;
+                return;
+            }
             Text = APP_TITLE + Printf.std.sprintf(" [%s]", pwd);
-            updateList();
             // Only list navigation passes true. Assigning SelectedNode raises AfterSelect, which
             // calls back with false, so the walk does not repeat.
             if(update_tree)
