@@ -10,6 +10,8 @@ namespace MyExplorer.Tests {
             Assert.Equal("[   42][42   ][00042][042][ff][FF][A][x]",
                 std.sprintf("[%5d][%-5d][%05d][%.3d][%x][%X][%c][%s]", 42, 42, 42, 42, 255, 255, 'A', "x"));
             Assert.Equal("100% y7", std.sprintf("%d%% %y%d", 100, 7));
+            // Negative values print unsigned in 32 bits; zero fill keeps a given precision.
+            Assert.Equal("[ffffffff][4294967295][   42]", std.sprintf("[%x][%u][%05.0f]", -1, -1, 42.0));
         }
 
         [Fact]

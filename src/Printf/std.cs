@@ -30,8 +30,8 @@ namespace Printf {
         /// <summary>
         /// Builds the part after "{0" from flags, width and precision. Examples: "05" with 'd'
         /// gives ",5:d5", so 42 prints as "00042". "-8" with 's' gives ",-8:s", and ".2" with 'f'
-        /// gives ":f2". '+', ' ' and '#' are accepted and ignored. With zero fill and a width, the
-        /// width replaces the precision.
+        /// gives ":f2". '+', ' ' and '#' are accepted and ignored. With zero fill and a width
+        /// but no precision, the width becomes the precision.
         /// </summary>
         static string parseFmt(string fmt, char fmt_ch) {
             bool zfill = false;
@@ -93,7 +93,7 @@ namespace Printf {
             }
             a.Append(":" + fmt_ch);
             if(r >= 0 || (zfill == true && l >= 0)) {
-                if(zfill == true && l >= 0) {
+                if(zfill == true && l >= 0 && r < 0) {
                     a.Append(string.Format("{0}", l));
                 } else {
                     a.Append(string.Format("{0}", r));
@@ -191,7 +191,12 @@ namespace Printf {
                             o = Convert.ToInt64(args[i]);
                             break;
                         case ArgType.T_UINT:
-                            o = Convert.ToUInt64(args[i]);
+                            try {
+                                o = Convert.ToUInt64(args[i]);
+                            } catch(OverflowException) {
+                                // A negative value prints as C's unsigned int does, in 32 bits.
+                                o = (uint)Convert.ToInt64(args[i]);
+                            }
                             break;
                         case ArgType.T_CHAR:
                             o = Convert.ToChar(args[i]);
