@@ -103,20 +103,20 @@ namespace MyExplorer {
             // calls back with false, so the walk does not repeat.
             if(update_tree)
             {
-                string[] list = splitDir(pwd);
-                string name2 = "";
+                string[] parts = splitDir(pwd);
+                string path = "";
                 TreeNode selected = null;
                 TreeNode par = null;
                 // Skips leading parts until they make up the root's key, then walks down, matching
                 // one lowercased name per level. Each match is expanded so its next level exists.
                 // It stops at the first name not found and selects the deepest match.
-                foreach(string o in list)
+                foreach(string part in parts)
                 {
-                    name2 = Path.Combine(name2, o);
-                    Printf.std.dprintf("Directory: %s : %s", name2, o);
+                    path = Path.Combine(path, part);
+                    Printf.std.dprintf("Directory: %s : %s", path, part);
                     if(par == null)
                     {
-                        TreeNode[] tn = treeView1.Nodes.Find(name2, false);
+                        TreeNode[] tn = treeView1.Nodes.Find(path, false);
                         if(tn.Length <= 0)
                         {
                             continue;
@@ -125,7 +125,7 @@ namespace MyExplorer {
                     }
                     else
                     {
-                        TreeNode[] tn = par.Nodes.Find(o.ToLower(), false);
+                        TreeNode[] tn = par.Nodes.Find(part.ToLower(), false);
                         if(tn.Length <= 0)
                         {
                             break;
@@ -148,8 +148,8 @@ namespace MyExplorer {
         private void listView1_DoubleClick(object o, EventArgs e) {
             // Only a single selected folder navigates. Files and multiple selections are ignored.
             if(listView1.SelectedItems.Count == 1) {
-                ListViewItem id = listView1.SelectedItems[0];
-                string fn = (string)id.Tag;
+                ListViewItem item = listView1.SelectedItems[0];
+                string fn = (string)item.Tag;
                 if(Directory.Exists(fn)) {
                     setPwd(fn, true);
                 }
