@@ -101,7 +101,7 @@ namespace Printf {
             }
             return a.ToString();
         }
-        static bool isfmtch2(char ch) {
+        static bool isspecch(char ch) {
             if(' ' == ch) return true;
             if('+' == ch) return true;
             if('-' == ch) return true;
@@ -161,7 +161,7 @@ namespace Printf {
                 }
                 string tmpfmt = "";
                 ++j;
-                for(; j < fmt.Length && isfmtch2(fmt[j]); ++j) {
+                for(; j < fmt.Length && isspecch(fmt[j]); ++j) {
                     tmpfmt += fmt[j];
                 }
                 // If a '%' and its flags run to the end of fmt, output ends there and that text is
