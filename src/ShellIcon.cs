@@ -34,7 +34,7 @@ sealed class ShellIcon {
     #region Fields
     private static ImageList largeList;
     private static ImageList smallList;
-    private static Dictionary<string, int> list;
+    private static Dictionary<string, int> extIndex;
     private static int count;
     #endregion
     #region Structures
@@ -70,7 +70,7 @@ sealed class ShellIcon {
         // ステータス変数の初期化
         count = 0;
         // 拡張子とImageList中のアイコンのインデックスの対応
-        list = new Dictionary<string, int>();
+        extIndex = new Dictionary<string, int>();
         SHFILEINFO info = new SHFILEINFO();
         // Windows ディレクトリのフォルダアイコンを取得する
 
@@ -109,7 +109,7 @@ sealed class ShellIcon {
         // Both lists gain exactly one image per call, so their indices stay aligned. The first
         // extension gets 2, the next 3.
         int i = count++ + 2;
-        list[ext] = i;
+        extIndex[ext] = i;
         return i;
     }
     #endregion
@@ -121,8 +121,8 @@ sealed class ShellIcon {
         // Lowercasing makes "TXT" and "txt" share one cached slot.
         ext = ext.ToLower().Trim('.');
         // レジストリに登録されている拡張子かすでに登録してあるもの
-        if(list.ContainsKey(ext)) {
-            return list[ext];
+        if(extIndex.ContainsKey(ext)) {
+            return extIndex[ext];
         }
         return regExt(ext);
     }
