@@ -6,7 +6,6 @@
 #include <stdint.h>
 #include <stdio.h>
 #include <string.h>
-#include <sys/stat.h>
 
 typedef struct {
     void *hIcon;
@@ -18,7 +17,6 @@ typedef struct {
 
 #define SHGFI_SMALLICON 0x1
 #define SHGFI_OPENICON 0x2
-#define SHGFI_USEFILEATTRIBUTES 0x10
 #define PixelFormat32bppARGB 0x26200A
 
 int GdipCreateBitmapFromScan0(int width, int height, int stride, int format, void *scan0, void **bitmap);
@@ -59,16 +57,12 @@ static uint32_t extHash(const char *path) {
 
 uintptr_t SHGetFileInfo(const char *path, unsigned int attr, SHFILEINFO *psfi, unsigned int size, unsigned int flags) {
     size_t len = strlen(path);
-    struct stat st;
     int n = (flags & SHGFI_SMALLICON) ? 16 : 32;
     int folder = len > 0 && (path[len - 1] == '\\' || path[len - 1] == '/');
     uint32_t hash = extHash(path);
     void *bitmap = NULL;
     int x, y;
 
-    if(!folder && !(flags & SHGFI_USEFILEATTRIBUTES)) {
-        folder = stat(path, &st) == 0 && S_ISDIR(st.st_mode);
-    }
     memset(psfi, 0, size);
     if(GdipCreateBitmapFromScan0(n, n, 0, PixelFormat32bppARGB, NULL, &bitmap) != 0) return 0;
     for(y = 0; y < n; ++y) {
